@@ -98,17 +98,15 @@ public class StackBall_DoubleIncomePanel : MonoBehaviour
         };
 
         // The reward is granted only in the close callback with isRewarded set; a successful open
-        // just mutes music.
+        // just mutes music, and every close restores it.
         welvabex.OnAdCloseCallback onClose = isRewarded =>
         {
+            AudioManager.Instance.ChangeMusicVolume(1);
             if (isRewarded)
             {
                 //视频播放成功后，可以获得双倍收益1分钟  
                 GameDataCol.Instance.ShouYiEndTime = GameDataCol.Instance.GetTimeChuo() + 60;
                 GameDataCol.Instance.IncomeBeiShu_XianShi = 1;
-                // Restores the music muted when the ad opened; if the ad closes without a reward,
-                // volume stays at 0.
-                AudioManager.Instance.ChangeMusicVolume(1);
                 ufoBtn.SetActive(false);
                 MonoSingleton<StackBall_MainPanel>.Instance.UptateInfo();
                 this.gameObject.SetActive(false);

@@ -99,6 +99,7 @@ public class StackBall_FailPanel : MonoSingleton<StackBall_FailPanel>
                 txtGetDiamond2.text = "x" + getDiamondCount * 3;
                 imgDiamond.transform.position = btnSanBei.transform.position;
                 btnSanBei.interactable = false;
+                btnLingQu.interactable = false;
                 // With 0 to give there is nothing to fly, so the game restarts at once and the 0
                 // times 3 payout is skipped.
                 if (getDiamondCount == 0)
@@ -131,9 +132,9 @@ public class StackBall_FailPanel : MonoSingleton<StackBall_FailPanel>
         imgDiamond.gameObject.SetActive(true);
         txtGetDiamond2.text = "x" + getDiamondCount;
         imgDiamond.transform.position = btnLingQu.transform.position;
-        // Disabled before the flight so a second tap cannot credit twice; the triple button stays
-        // enabled.
+        // Both disabled before the flight so a second tap cannot credit twice.
         btnLingQu.interactable = false;
+        btnSanBei.interactable = false;
         if (getDiamondCount == 0)
         {
             this.gameObject.SetActive(false);

@@ -58,7 +58,7 @@ public class StackBall_GamePanel : MonoSingleton<StackBall_GamePanel>
     {
         // isShowFlyImg limits the hint to once per enable, even if flyImg is hidden again while
         // progress stays at or above 0.7.
-        if (imgLvSld.fillAmount >= 0.7 && !flyImg.activeInHierarchy && isShowFlyImg)//70%时弹出提示
+        if (imgLvSld.fillAmount >= 0.7f && !flyImg.activeInHierarchy && isShowFlyImg)//70%时弹出提示
         {
             flyImg.SetActive(true);
             flyImg.transform.GetChild(0).gameObject.SetActive(true);

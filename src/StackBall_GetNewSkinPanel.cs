@@ -14,12 +14,14 @@ public class StackBall_GetNewSkinPanel : MonoBehaviour
     public Text txtSkinName;
     public Text txtSkinInfo;
     StackBall_GameData data;
+    void Awake()
+    {
+        btnLingQu.onClick.AddListener(LingQuClick);
+    }
+
     private void OnEnable()
     {
         data = Singleton<StackBall_DataManager>.Instance.data;
-        // The listener is added on every enable, so after n openings one tap runs LingQuClick n
-        // times.
-        btnLingQu.onClick.AddListener(LingQuClick);
         // currentPlayerLV must be a valid index into the loaded ball sprites, or this throws.
         imgBall.overrideSprite = Singleton<StackBall_ResManager>.Instance.LoadBallSprits()[data.currentPlayerLV];
         txtSkinLv.text = data.currentPlayerLV + "";

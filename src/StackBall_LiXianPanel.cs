@@ -19,14 +19,17 @@ public class StackBall_LiXianPanel : MonoBehaviour
     ulong moneyNum;
     StackBall_GameData data;
 
+    void Awake()
+    {
+        btnClose.onClick.AddListener(CloseClick);
+        btnLingQu.onClick.AddListener(LingQuClick);
+        btnVideoSanBei.onClick.AddListener(BtnVideoSanBeiLingQu);
+    }
+
     private void OnEnable()
     {
         data = Singleton<StackBall_DataManager>.Instance.data;
         imgGold.SetActive(false);
-        // Listeners are added on every enable, so after several openings one tap runs the handlers
-        // several times and can credit the coins more than once.
-        btnClose.onClick.AddListener(CloseClick);
-        btnLingQu.onClick.AddListener(LingQuClick);
 
         long liXianCount = GameDataCol.Instance.GetWorldTime() - System.Convert.ToInt64(GameDataCol.Instance.LastLiXianTime);
   
@@ -58,7 +61,6 @@ public class StackBall_LiXianPanel : MonoBehaviour
         if (welvabex.LyAds.isAdReady(Singleton<Const>.Instance.AdList[13]) == true)
         {
             btnVideoSanBei.gameObject.SetActive(true);
-            btnVideoSanBei.onClick.AddListener(BtnVideoSanBeiLingQu);
         }
         else
         {
