@@ -36,6 +36,12 @@ public class JobTests
         return game.panels.Values.OfType<T>().First();
     }
 
+    void AwayOnIncomeTen(long seconds)
+    {
+        data.currentIncome = "10";
+        data.LastExitTimeChou = GameDataCol.Instance.GetWorldTime() - seconds + "";
+    }
+
     long SecondsLeft()
     {
         return GameDataCol.Instance.ShouYiEndTime - GameDataCol.Instance.GetTimeChuo();
@@ -128,8 +134,7 @@ public class JobTests
     [Fact]
     public void ThreeTimesVideosPayThreeTimes()
     {
-        data.currentIncome = "10";
-        data.LastExitTimeChou = GameDataCol.Instance.GetWorldTime() - 5400 + "";
+        AwayOnIncomeTen(5400);
         Run("set GamePanel imgLvSld 0.5", "open FailPanel", "click FailPanel btnSanBei");
         Assert.False(Panel<StackBall_FailPanel>().btnLingQu.interactable);
         Run("open LiXianPanel", "click LiXianPanel btnVideoSanBei", "wait 1");
@@ -186,10 +191,9 @@ public class JobTests
     [Fact]
     public void OfflineIncomeShownShortAndCreditedOnceAfterTheFlight()
     {
-        data.currentIncome = "10";
-        data.LastExitTimeChou = GameDataCol.Instance.GetWorldTime() - 5400 + "";
+        AwayOnIncomeTen(5400);
         Run("open LiXianPanel", "click LiXianPanel btnClose");
-        data.LastExitTimeChou = GameDataCol.Instance.GetWorldTime() - 5400 + "";
+        AwayOnIncomeTen(5400);
         Run("open LiXianPanel");
         Assert.Equal("10.8K", Panel<StackBall_LiXianPanel>().txtMoney.text);
         Run("click LiXianPanel btnLingQu", "wait 0.5");
@@ -206,8 +210,7 @@ public class JobTests
     [InlineData(100000, "86.4K")]
     public void OfflineTimeCountsByTier(int secondsAway, string shown)
     {
-        data.currentIncome = "10";
-        data.LastExitTimeChou = GameDataCol.Instance.GetWorldTime() - secondsAway + "";
+        AwayOnIncomeTen(secondsAway);
         Run("open LiXianPanel");
         Assert.Equal(shown, Panel<StackBall_LiXianPanel>().txtMoney.text);
     }
