@@ -60,8 +60,9 @@ public class StackBall_FailPanel : MonoSingleton<StackBall_FailPanel>
         if (welvabex.LyAds.isAdReady(Singleton<Const>.Instance.AdList[4]) == true)
         {
             btnSanBei.gameObject.SetActive(true);
-            // Starts an endless shrink-grow pulse; each tween starts the other on completion,
-            // taking 1.5 seconds per direction.
+            // Starts an endless shrink-grow pulse, after killing the one a former opening started;
+            // each tween starts the other on completion, taking 1.5 seconds per direction.
+            btnSanBei.transform.DOKill();
             PlayTweenToSmall();
         }
         else

@@ -30,12 +30,14 @@ public class StackBall_LiXianPanel : MonoBehaviour
     {
         data = Singleton<StackBall_DataManager>.Instance.data;
         imgGold.SetActive(false);
+        btnLingQu.interactable = true;
+        btnVideoSanBei.interactable = true;
 
         long liXianCount = GameDataCol.Instance.GetWorldTime() - System.Convert.ToInt64(GameDataCol.Instance.LastLiXianTime);
   
         // Seconds away from 1 to 3600 count as they are. Up to 3 hours counts as 90 minutes, up to
-        // 24 hours as 6 hours, and anything else, including zero or a negative clock difference,
-        // as 12 hours.
+        // 24 hours as 6 hours, and anything longer as 12 hours; zero or a negative clock difference
+        // counts as no time away.
         if (liXianCount <= 0 || liXianCount > 60 * 60)//离线时间无效或者大于1小时
         {
             if (liXianCount > 60 * 60 && liXianCount <= 60 * 60 * 3)
@@ -45,6 +47,10 @@ public class StackBall_LiXianPanel : MonoBehaviour
             else if (liXianCount > 3600 * 3 && liXianCount <= 60 * 60 * 24)
             {
                 liXianCount = 60 * 60 * 6;
+            }
+            else if (liXianCount <= 0)
+            {
+                liXianCount = 0;
             }
             else
             {

@@ -20,9 +20,11 @@ namespace DG.Tweening
         float elapsed;
         internal Ease ease;
         internal Action onComplete;
+        Component target;
 
-        internal Tween(float duration, Action<float> apply)
+        internal Tween(Component target, float duration, Action<float> apply)
         {
+            this.target = target;
             this.duration = duration;
             this.apply = apply;
             running.Add(this);
@@ -46,6 +48,11 @@ namespace DG.Tweening
                 }
             }
         }
+
+        internal static void Kill(Component target)
+        {
+            running.RemoveAll(tween => tween.target == target);
+        }
     }
 
     public static class ShortcutExtensions
@@ -53,13 +60,21 @@ namespace DG.Tweening
         public static Tween DOMove(this Transform transform, Vector3 endValue, float duration)
         {
             Vector3 start = transform.position;
-            return new Tween(duration, t => transform.position = Vector3.LerpUnclamped(start, endValue, t));
+            return new Tween(transform, duration, t => transform.position = Vector3.LerpUnclamped(start, endValue, t));
         }
 
         public static Tween DOScale(this Transform transform, float endValue, float duration)
         {
             Vector3 start = transform.localScale;
-            return new Tween(duration, t => transform.localScale = Vector3.LerpUnclamped(start, new Vector3(endValue, endValue, endValue), t));
+            return new Tween(transform, duration, t => transform.localScale = Vector3.LerpUnclamped(start, new Vector3(endValue, endValue, endValue), t));
+        }
+
+        /// <summary>
+        /// Stops the target's running tweens without completing them.
+        /// </summary>
+        public static void DOKill(this Component target)
+        {
+            Tween.Kill(target);
         }
 
         public static Tween SetEase(this Tween tween, Ease ease)

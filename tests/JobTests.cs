@@ -137,6 +137,8 @@ public class JobTests
         AwayOnIncomeTen(5400);
         Run("set GamePanel imgLvSld 0.5", "open FailPanel", "click FailPanel btnSanBei");
         Assert.False(Panel<StackBall_FailPanel>().btnLingQu.interactable);
+        Run("open LiXianPanel", "click LiXianPanel btnClose");
+        AwayOnIncomeTen(5400);
         Run("open LiXianPanel", "click LiXianPanel btnVideoSanBei", "wait 1");
         Assert.Equal(3, data.diamondCount);
         Assert.Equal("32400", data.coinsCount);
@@ -201,10 +203,13 @@ public class JobTests
         Run("wait 0.2");
         Assert.Equal("10800", data.coinsCount);
         Assert.False(Panel<StackBall_LiXianPanel>().gameObject.activeSelf);
+        AwayOnIncomeTen(5400);
+        Run("open LiXianPanel", "click LiXianPanel btnLingQu", "wait 1");
+        Assert.Equal("21600", data.coinsCount);
     }
 
     [Theory]
-    [InlineData(-100, "86.4K")]
+    [InlineData(-100, "0")]
     [InlineData(1800, "3.6K")]
     [InlineData(36000, "43.2K")]
     [InlineData(100000, "86.4K")]
