@@ -104,7 +104,7 @@ public class StackBall_LiXianPanel : MonoBehaviour
             data.coinsCount = (System.Convert.ToUInt64(data.coinsCount) + moneyNum) + "";
             Singleton<StackBall_DataManager>.Instance.SaveByJson();
             this.gameObject.SetActive(false);
-        }); ;
+        });
     }
 
     void BtnVideoSanBeiLingQu()
