@@ -3,13 +3,11 @@ using UnityEngine.UI;
 
 /// <summary>
 /// 双倍收益
+/// Pays 20 diamonds or plays a video ad to set the double-income end time, 60 seconds per
+/// purchase.
 /// </summary>
 public class StackBall_DoubleIncomePanel : MonoBehaviour
 {
-    /// <summary>
-    /// Pays 20 diamonds or plays a video ad to set the double-income end time, 60 seconds per
-    /// purchase.
-    /// </summary>
     public Button accelerateByDia;
     public Button accelerateByVideo;
     public Button closeBtn;
@@ -18,7 +16,7 @@ public class StackBall_DoubleIncomePanel : MonoBehaviour
     Timers.Timer timer;
 
     /// <summary>
-    /// Neither time nor isExecute is read by the shown methods.
+    /// Neither time nor isExecute is read by this panel.
     /// </summary>
     float time = 60f;
     bool isExecute = true;

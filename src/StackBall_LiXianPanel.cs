@@ -4,13 +4,11 @@ using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
 /// 离线收益弹窗
+/// Offline-earnings pop-up; pays once or, after a rewarded video, three times the offline
+/// amount in coins.
 /// </summary>
 public class StackBall_LiXianPanel : MonoBehaviour
 {
-    /// <summary>
-    /// Offline-earnings pop-up; pays once or, after a rewarded video, three times the offline
-    /// amount in coins.
-    /// </summary>
     public Button btnClose;
     public Button btnLingQu;
     public Button btnVideoSanBei;
