@@ -58,7 +58,7 @@ public class StackBall_LiXianPanel : MonoBehaviour
         // Payout is income times (1 + both multipliers) times seconds times 0.2. For example,
         // income 10, multipliers 0, and 3600 seconds give 7200 coins. The float step rounds very
         // large values.
-        moneyNum = System.Convert.ToUInt64(System.Convert.ToUInt64(data.currentIncome) * (1 + data.JiaSuBeiShu + data.IncomeBeiShu) * System.Convert.ToUInt64(liXianCount)*0.2f);
+        moneyNum = System.Convert.ToUInt64(System.Convert.ToUInt64(data.currentIncome) * (1 + data.JiaSuBeiShu + data.IncomeBeiShu) * liXianCount * 0.2f);
 
         txtMoney.text = Singleton<NumberCol>.Instance.NumberFormat(moneyNum);
 
